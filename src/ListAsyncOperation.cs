@@ -25,6 +25,16 @@ namespace Rentetor.Tools.AsyncOperations
       {
         // Register a completion delegate for all the async operations
         asyncOperation.Completed += OnAsyncOpCompletion;
+        if (asyncOperation.IsDone)
+        {
+          _result.Add(asyncOperation.Result);       // Already done, so it will not raise Completed: take its result now
+        }
+      }
+      if (_result.Count == _asyncOperations.Count)
+      {
+        // Every child was done before this list, so complete now
+        _isDone = true;
+        _completed?.Invoke(this);
       }
     }
 

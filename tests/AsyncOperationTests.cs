@@ -48,6 +48,21 @@ namespace Rentetor.Tools.AsyncOperations.Tests
     }
 
     [Fact]
+    public void ListTakesChildrenAlreadyDoneAtConstruction()
+    {
+      var pending = new Load();
+      var partly = new ListAsyncOperation<string>(new List<AsyncOperation<string>> { new EditorAsyncOperation<string>("apple"), pending });
+      pending.Complete("pear");
+      Assert.Equal(new[] { "apple", "pear" }, partly.Result);
+
+      var calls = 0;
+      var whole = new ListAsyncOperation<string>(new List<AsyncOperation<string>> { new EditorAsyncOperation<string>("plum") }, _ => calls++);
+      Assert.True(whole.IsDone);
+      Assert.Equal(new[] { "plum" }, whole.Result);
+      Assert.Equal(1, calls);
+    }
+
+    [Fact]
     public void NullOrEmptyListIsDoneAtOnceWithoutCallback()
     {
       foreach (var operations in new[] { null, new List<AsyncOperation<string>>() })
