@@ -48,10 +48,10 @@ namespace Rentetor.Tools.AsyncOperations
       // Completion is raised only when every child reports IsDone after this one finishes.
       _isDone = true;                               // Assume the operation is done
 
-      foreach (AsyncOperation<T> abOp in _asyncOperations)
+      foreach (AsyncOperation<T> operation in _asyncOperations)
       {
         // Check if any of the operations are incomplete
-        if (!abOp.IsDone)
+        if (!operation.IsDone)
         {
           _isDone = false;                          // Mark as incomplete and stop checking
           break;
@@ -92,9 +92,9 @@ namespace Rentetor.Tools.AsyncOperations
           return 1f;                                // Nothing to wait for
         }
         float p = 0;
-        foreach (var abOp in _asyncOperations)
+        foreach (var operation in _asyncOperations)
         {
-          p += abOp.Progress;                       // Gather progress from child operations
+          p += operation.Progress;                  // Gather progress from child operations
         }
         return p / _asyncOperations.Count;          // Divide by number of operations
       }
